@@ -12,7 +12,7 @@ public class Bomb : MonoBehaviour {
 		// Moves along local -z, yet the removal check uses world y, so the bomb's rotation decides
 		// when it leaves.
 		transform.Translate(new Vector3(0f,0f,-speed *Time.deltaTime));
-		if(transform.position.y > Octopus.WorldCoordHeight+3f)
+		if(transform.position.y > Constants.WorldCoordHeight+3f)
 		{   Destroy(gameObject);
 			player.numBomb--;
 

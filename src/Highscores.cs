@@ -21,6 +21,7 @@ public class Highscores : MonoBehaviour {
 	{
 		newScore = score;//Get Score
 		newName = name;//Get Name
+		bool displaced = false;//Once an entry is displaced, each one below moves down a slot
 		
 		//Loop through All 10
 		for(int i= 0; i<10; i++)
@@ -29,7 +30,7 @@ public class Highscores : MonoBehaviour {
 			if(PlayerPrefs.HasKey(i + "HScore"))
 			{
 				//Compare Scores
-				if( PlayerPrefs.GetInt(i + "HScore") < newScore)
+				if( PlayerPrefs.GetInt(i + "HScore") < newScore || displaced)
 				{
 					//Swap
 					oldScore = PlayerPrefs.GetInt(i + "HScore");
@@ -40,6 +41,7 @@ public class Highscores : MonoBehaviour {
 					//Set new Score
 					newScore = oldScore;
 					newName = oldName;//Swap New Name
+					displaced = true;
 				}
 			}
 			else//If HighScores does not Exist
