@@ -52,8 +52,7 @@ public static class Host {
 		GameObject settings = Panel ("Panel_Settings", "Button_Save", "Button_Reset", "Button_Cancel");
 		Add<UIInput> ("PlayerName", settings);
 		foreach (string[] group in new[] { new[] { "Easy", "Medium", "Hard" }, new[] { "Few", "Some", "Many" } }) {
-			GameObject root = new GameObject ("Group_" + group[0]);
-			root.transform.parent = settings.transform;
+			GameObject root = Add ("Group_" + group[0], settings);
 			foreach (string box in group)
 				Add<UICheckbox> ("Checkbox_" + box, root).radioButtonRoot = root.transform;
 		}
