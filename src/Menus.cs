@@ -686,10 +686,6 @@ public class Menus : MonoBehaviour {
 		difficultyLevel 	= PlayerPrefs.GetInt ("difficultyLevel", 0);
 		numOfTurtles 		= PlayerPrefs.GetInt ("numberTurtles", 	1);
 		numberLives 		= PlayerPrefs.GetFloat ("numberLives", 	3);
-        PlayerPrefs.GetInt("allowTurtleShot", 1);
-        PlayerPrefs.GetInt("adjustDifficulty", 1);
-        PlayerPrefs.GetInt("music", 1);
-        PlayerPrefs.GetInt("background", 1);
 		
 		// Booleans are stored as ints: 1 means true, any other value false, and a missing key
 		// counts as true.
